@@ -1,0 +1,11 @@
+namespace EscapeEngine.UILogic
+{
+    using UnityEngine;
+
+    /// <summary>
+    /// Level tile; all behaviour comes from ScrollItemUIController.
+    /// </summary>
+    public class LevelUIController : ScrollItemUIController
+    {
+    }
+}

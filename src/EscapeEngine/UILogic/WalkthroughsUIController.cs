@@ -1,0 +1,8 @@
+namespace EscapeEngine.UILogic
+{
+    using UnityEngine;
+
+    public class WalkthroughsUIController : ScrollItemUIController
+    {
+    }
+}
