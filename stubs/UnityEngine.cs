@@ -196,10 +196,7 @@ namespace UnityEngine
 
         internal override void Remove()
         {
-            if (this.activeSelf)
-            {
-                this.SetActive(false);
-            }
+            this.SetActive(false);
             foreach (Component component in this.components.ToArray())
             {
                 component.Send("OnDestroy");
