@@ -1,6 +1,5 @@
 using EscapeEngine;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 /// <summary>

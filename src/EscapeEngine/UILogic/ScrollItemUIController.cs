@@ -1,6 +1,5 @@
 namespace EscapeEngine.UILogic
 {
-    using System.Runtime.CompilerServices;
     using UnityEngine;
 
     /// <summary>
