@@ -50,7 +50,7 @@ public class AdPanelController : MonoBehaviour
         if (this.manager.bIsAdsEnabled)
         {
             // The background grows to 98 units to sit under the banner.
-            this.adBanerBG.topAnchor.absolute = 0x62;
+            this.adBanerBG.topAnchor.absolute = 98;
             this.adBanerBG.bottomAnchor.absolute = -3;
             this.adBanerBG.enabled = true;
             this.adBanerBG.UpdateAnchors();

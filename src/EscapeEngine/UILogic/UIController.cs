@@ -52,16 +52,16 @@ namespace EscapeEngine.UILogic
 
         private enum DeviceScreeHeight
         {
-            iPad2 = 0x400,
-            iPadRetina = 0x800,
+            iPad2 = 1024,
+            iPadRetina = 2048,
             iPhone4 = 960,
-            iPhone5 = 0x470
+            iPhone5 = 1136
         }
 
         private enum UIScreenHeight
         {
-            Default = 0x400,
-            iPhone5 = 0x470
+            Default = 1024,
+            iPhone5 = 1136
         }
     }
 }
