@@ -12,9 +12,9 @@ namespace EscapeEngine.UILogic
 
         private void Awake()
         {
-            UIRoot component = base.GetComponent<UIRoot>();
+            UIRoot root = base.GetComponent<UIRoot>();
             // The enum value is the virtual height; Default is 1024 and iPhone5 is 1136.
-            component.manualHeight = (int)this.AspectRatio;
+            root.manualHeight = (int)this.AspectRatio;
         }
 
         private UIScreenHeight AspectRatio
@@ -22,27 +22,27 @@ namespace EscapeEngine.UILogic
             get
             {
                 // Each band is the target ratio ±5%; for 4:3 that is about 1.267 to 1.400.
-                float num = 0.05f;
+                float tolerance = 0.05f;
                 // Height over width, so a 1136x640 screen gives 1.775 and matches the 16:9 band.
-                float num2 = ((float)Screen.height) / ((float)Screen.width);
-                if ((num2 < (1.3333334f + (1.3333334f * num))) && (num2 > (1.3333334f - (1.3333334f * num))))
+                float ratio = (float)Screen.height / Screen.width;
+                if ((ratio < (DeviceScreenAspectRatio._4x3 + (DeviceScreenAspectRatio._4x3 * tolerance))) && (ratio > (DeviceScreenAspectRatio._4x3 - (DeviceScreenAspectRatio._4x3 * tolerance))))
                 {
                     return UIScreenHeight.Default;
                 }
-                if ((num2 < (1.6f + (1.6f * num))) && (num2 > (1.6f - (1.6f * num))))
+                if ((ratio < (DeviceScreenAspectRatio._16x10 + (DeviceScreenAspectRatio._16x10 * tolerance))) && (ratio > (DeviceScreenAspectRatio._16x10 - (DeviceScreenAspectRatio._16x10 * tolerance))))
                 {
                     return UIScreenHeight.iPhone5;
                 }
-                if ((num2 < (1.7777778f + (1.7777778f * num))) && (num2 > (1.7777778f - (1.7777778f * num))))
+                if ((ratio < (DeviceScreenAspectRatio._16x9 + (DeviceScreenAspectRatio._16x9 * tolerance))) && (ratio > (DeviceScreenAspectRatio._16x9 - (DeviceScreenAspectRatio._16x9 * tolerance))))
                 {
                     return UIScreenHeight.iPhone5;
                 }
-                // Ratios outside every band, including 15:9, fall back to Default.
+                // Ratios outside every band fall back to Default; 15:9 lies inside the 16:10 band.
                 return UIScreenHeight.Default;
             }
         }
 
-        private static class DeviceScreeAspectRatio
+        private static class DeviceScreenAspectRatio
         {
             public const float _15x9 = 1.6666666f;
             public const float _16x10 = 1.6f;
@@ -50,7 +50,7 @@ namespace EscapeEngine.UILogic
             public const float _4x3 = 1.3333334f;
         }
 
-        private enum DeviceScreeHeight
+        private enum DeviceScreenHeight
         {
             iPad2 = 1024,
             iPadRetina = 2048,
