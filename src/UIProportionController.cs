@@ -12,16 +12,16 @@ public class UIProportionController : MonoBehaviour
 
     private void Awake()
     {
-        UIRoot component = base.gameObject.GetComponent<UIRoot>();
+        UIRoot root = base.gameObject.GetComponent<UIRoot>();
         // Fixed size is required, as both modes only set the manual height.
-        component.scalingStyle = UIRoot.Scaling.FixedSize;
+        root.scalingStyle = UIRoot.Scaling.FixedSize;
         if (this.currentUIResolution == ResolutionType.resolutionByWidthHeight)
         {
-            this.SetResolutionByWidthHeight(component);
+            this.SetResolutionByWidthHeight(root);
         }
         else
         {
-            this.SetResolutionByWidthOnly(component);
+            this.SetResolutionByWidthOnly(root);
         }
         if (this.startPanel != null)
         {
@@ -38,10 +38,9 @@ public class UIProportionController : MonoBehaviour
         root.minimumHeight = (int) this.baseHeight;
         // Only screens narrower than the base ratio grow taller; at 4:3 the height becomes 0.75 *
         // 960 = 720.
-        if ((((float) Screen.width) / ((float) Screen.height)) < (this.baseWidth / this.baseHeight))
+        if (((float) Screen.width / Screen.height) < (this.baseWidth / this.baseHeight))
         {
-            float num = (((float) Screen.height) / ((float) Screen.width)) * this.baseWidth;
-            root.manualHeight = (int) num;
+            root.manualHeight = (int) (((float) Screen.height / Screen.width) * this.baseWidth);
         }
     }
 
@@ -50,8 +49,7 @@ public class UIProportionController : MonoBehaviour
     /// </summary>
     private void SetResolutionByWidthOnly(UIRoot root)
     {
-        float num = (((float) Screen.height) / ((float) Screen.width)) * this.baseWidth;
-        root.manualHeight = (int) num;
+        root.manualHeight = (int) (((float) Screen.height / Screen.width) * this.baseWidth);
     }
 
     public enum ResolutionType
