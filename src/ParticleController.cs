@@ -13,15 +13,15 @@ public class ParticleController : MonoBehaviour
 
     private void Awake()
     {
-        ParticleSystem component = base.gameObject.GetComponent<ParticleSystem>();
+        ParticleSystem particles = base.gameObject.GetComponent<ParticleSystem>();
         // The enum value is used directly as sortingOrder, so higher values draw on top; UILayer
         // (8) is above all others.
-        component.GetComponent<Renderer>().sortingOrder = (int) this.currentLayer;
+        particles.GetComponent<Renderer>().sortingOrder = (int) this.currentLayer;
     }
 
     private void OnDisable()
     {
-        ParticleSystem component = base.gameObject.GetComponent<ParticleSystem>();
+        ParticleSystem particles = base.gameObject.GetComponent<ParticleSystem>();
         // Removal wins over hiding; with both flags false the system keeps running state as it is.
         if (this.removeWhenDisable)
         {
@@ -29,12 +29,12 @@ public class ParticleController : MonoBehaviour
         }
         else if (this.hideWhenDisable)
         {
-            component.Stop(true);
+            particles.Stop(true);
             // Playback and emission are also turned off so re-enabling does not restart the
             // effect.
-            component.playOnAwake = false;
-            component.enableEmission = false;
-            component.Clear();
+            particles.playOnAwake = false;
+            particles.enableEmission = false;
+            particles.Clear();
         }
     }
 

@@ -89,7 +89,7 @@ namespace EscapeEngine.UILogic
             this.packState = newState;
             Vector3 localPosition = this.caption.transform.localPosition;
             // Requires a UIButton on the same object; without one the normalSprite writes throw.
-            UIButton component = base.gameObject.GetComponent<UIButton>();
+            UIButton button = base.gameObject.GetComponent<UIButton>();
             switch (newState)
             {
                 case UIPackState.pack_Lock:
@@ -111,7 +111,7 @@ namespace EscapeEngine.UILogic
                     }
                     this.frame.spriteName = "frame_active";
                     this.frame_title.spriteName = "btn_base";
-                    component.normalSprite = "btn_base";
+                    button.normalSprite = "btn_base";
                     this.sign.enabled = false;
                     break;
 
@@ -119,7 +119,7 @@ namespace EscapeEngine.UILogic
                     this.caption.text = Localization.Get("purchased");
                     this.frame.spriteName = "frame_done";
                     this.frame_title.spriteName = "btn_done";
-                    component.normalSprite = "btn_done";
+                    button.normalSprite = "btn_done";
                     this.sign.enabled = true;
                     break;
             }

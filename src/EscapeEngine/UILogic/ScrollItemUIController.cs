@@ -49,13 +49,13 @@ namespace EscapeEngine.UILogic
         {
             this.itemState = currentState;
             // Requires a UIButton on this object, since every state writes its normalSprite.
-            UIButton component = base.gameObject.GetComponent<UIButton>();
+            UIButton button = base.gameObject.GetComponent<UIButton>();
             switch (this.itemState)
             {
                 case UIScrollItemState.item_Complete:
                     this.frame.spriteName = "frame_done";
                     this.caption_frame.spriteName = "btn_done";
-                    component.normalSprite = "btn_done";
+                    button.normalSprite = "btn_done";
                     this.sign.spriteName = "done";
                     this.sign.enabled = true;
                     break;
@@ -63,7 +63,7 @@ namespace EscapeEngine.UILogic
                 case UIScrollItemState.item_Open:
                     this.frame.spriteName = "frame_active";
                     this.caption_frame.spriteName = "btn_base";
-                    component.normalSprite = "btn_base";
+                    button.normalSprite = "btn_base";
                     this.sign.enabled = false;
                     break;
 
@@ -71,14 +71,14 @@ namespace EscapeEngine.UILogic
                 case UIScrollItemState.item_Close:
                     this.frame.spriteName = "frame_lock";
                     this.caption_frame.spriteName = "btn_lock";
-                    component.normalSprite = "btn_lock";
+                    button.normalSprite = "btn_lock";
                     this.sign.enabled = false;
                     break;
 
                 case UIScrollItemState.item_Lock:
                     this.frame.spriteName = "frame_lock";
                     this.caption_frame.spriteName = "btn_lock";
-                    component.normalSprite = "btn_lock";
+                    button.normalSprite = "btn_lock";
                     this.sign.spriteName = "lock";
                     this.sign.enabled = true;
                     break;
@@ -87,7 +87,7 @@ namespace EscapeEngine.UILogic
                 case UIScrollItemState.item_Hidden:
                     this.frame.spriteName = "frame_lock";
                     this.caption_frame.spriteName = "btn_lock";
-                    component.normalSprite = "btn_lock";
+                    button.normalSprite = "btn_lock";
                     this.sign.spriteName = "lock";
                     this.sign.enabled = true;
                     break;
